@@ -68,7 +68,7 @@ namespace LorveLor
         public Downloader()
         {
             this.InitializeComponent();
-
+            this.printPreviewDialog1.MouseWheel += new MouseEventHandler(this.eventZaPrintPreview_MouseWheel);
         }
         #region File operation
         //Command to exit the application
@@ -541,6 +541,153 @@ namespace LorveLor
 
 
         }
+        //The Lancaster Pro ST sends its results as text, one result a line ended by CR LF, its fields
+        //split by commas: Date,Port Ident,VP,Length,Wiring,Result; the last chunk ends with 0x1A.
+        private void StructureDataBaseForLanpro()
+        {
+            String[] results = DataBase.TrimEnd((char)0x1A).Split(new String[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            for (int i = 0; i < results.Length; i++)
+            {
+                String[] field = results[i].Split(',');
+                this.checkedListBox_fromLanc.Items.Add(String.Format("       {0,-10}        {1,-15}     {2,-3}        {3,-8}       {4,-10}        {5,-20}", field[0], field[1], field[2], field[3], field[4], field[5]));
+            }
+            DataBase = "";
+        }
+        //TX frames: 0x10 0x3E, LEN (GSC to ETX), GSC, LSC, MID, payload, ETX 0xFF. A download (0x75)
+        //answers with the number of traces in MID 2's first byte, then one 222-byte record a trace; a
+        //live trace (0xA1) comes as one record; an upload (0x76) answer asks for the next trace; a
+        //settings (0x77) answer is a refusal. Record: 6 trace No., 7-13 sec, min, hour, weekday, day,
+        //month, year-2000, 14-15 range (time window, high byte first), 16 Z, 17 VP, 93-220 the points.
+        private void SetTextCallback_tx(object sender, EventArgs e)
+        {
+            while (RxDataBuffer_Pointer >= 3)
+            {
+                Int32 frame_length = RxDataBuffer[2] + 3;
+                if (RxDataBuffer[0] != 0x10 || RxDataBuffer[1] != 0x3E)
+                {
+                    frame_length = 1;
+                }
+                else if (RxDataBuffer_Pointer < frame_length)
+                {
+                    break;
+                }
+                Byte[] frame = new Byte[frame_length];
+                Array.Copy(RxDataBuffer, frame, frame_length);
+                RxDataBuffer_Pointer -= (UInt32)frame_length;
+                Array.Copy(RxDataBuffer, frame_length, RxDataBuffer, 0, (Int32)RxDataBuffer_Pointer);
+                if (frame_length == 1)
+                {
+                    continue;
+                }
+                switch (frame[3])
+                {
+                    case (0x75):
+                        if (frame_length == 222)
+                        {
+                            Array.Copy(frame, 0, TraceDataBuffer, Temporary_TraceDataBuffer_Pointer, 222);
+                            Temporary_TraceDataBuffer_Pointer += 222;
+                            TraceDownloaded++;
+                        }
+                        else
+                        {
+                            TraceInDevice = frame[6];
+                        }
+                        if (TraceDownloaded == TraceInDevice)
+                        {
+                            Permanent_TraceDataBuffer_Pointer = Temporary_TraceDataBuffer_Pointer;
+                            TraceTotal = TraceDownloaded;
+                            StructureDataBaseForTxSerial();
+                            toolStripProgressBar_downloading.Value = 400;
+                            MessageBox.Show(TraceTotal + " Traces are Downloaded Successfully!", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            toolStripProgressBar_downloading.Value = 0;
+                        }
+                        else if (TraceInDevice > TraceDownloaded)
+                        {
+                            toolStripProgressBar_downloading.Value = (Int32)(TraceDownloaded * 400 / TraceInDevice);
+                        }
+                        break;
+                    case (0x76):
+                        if (uart_status == UART_STATUS_TRACE_UPLOAD)
+                        {
+                            if (Trace_left_for_Upload == Trace_selected_for_Upload)
+                            {
+                                for (int i = 0, k = 0; i < listBox_trace.Items.Count; i++)
+                                {
+                                    if (listBox_trace.GetItemChecked(i))
+                                    {
+                                        Upload_Trace_Queue[k++] = i;
+                                    }
+                                }
+                            }
+                            if (Trace_left_for_Upload > 0)
+                            {
+                                serialPort1.Write(TraceDataBuffer, Upload_Trace_Queue[Trace_selected_for_Upload - Trace_left_for_Upload] * 222, 222);
+                                Trace_left_for_Upload--;
+                            }
+                            else
+                            {
+                                uart_status = UART_STATUS_IDLE;
+                                MessageBox.Show(Trace_selected_for_Upload + " Traces are Uploaded Successfully!", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            }
+                        }
+                        break;
+                    case (0x77):
+                        uart_status = UART_STATUS_LIVE_TRACE_CONFIG_SET_FAILED;
+                        if (!LiveTrace_On)
+                        {
+                            Live_Trace_Continue = false;
+                        }
+                        break;
+                    case (0xA1):
+                        timer_LiveTrace.Stop();
+                        timer_LiveTrace.Enabled = false;
+                        Array.Copy(frame, 93, Live_Trace_Pixal, 0, 128);
+                        Array.Copy(frame, 7, DataTime_for_LiveTrace, 0, 7);
+                        if (Clean_On)
+                        {
+                            Array.Clear(Trace_Name_Queue, 0, 4);
+                        }
+                        if (Array.IndexOf(Trace_Name_Queue, -1) < 0)
+                        {
+                            Int32 slot = Array.IndexOf(Trace_Name_Queue, 0);
+                            Trace_Name_Queue[slot] = -1;
+                            Trace_Color_Queue[slot] = 3;
+                            Trace_Yposition_Queue[slot] = this.pictureBox_traceFigure.Height / 2;
+                        }
+                        if (Trace_Name_Queue[0] == -1)
+                        {
+                            label_ShowTraceRange.Text = "Range: " + comboBox_LiveTrace_RangeSel.Text;
+                        }
+                        label_ShowLiveTraceDetails.Text = "Live Trace   " + TraceDetails(frame, 0);
+                        Clean_On = false;
+                        LiveTrace_On = true;
+                        Show_SavedTrace = true;
+                        pictureBox_traceFigure.Refresh();
+                        if (Live_Trace_Continue == true && serialPort1.IsOpen)
+                        {
+                            uart_status = UART_STATUS_LIVE_TRACE_CONFIG_SET;
+                            if (Live_Update)
+                            {
+                                Live_Update = false;
+                                LiveTraceConfigSend();
+                            }
+                            else
+                            {
+                                Byte[] get_trace_status = new Byte[7] { 16, 62, 4, 161, 161, 1, 255 };
+                                serialPort1.Write(get_trace_status, 0, get_trace_status.Length);
+                            }
+                            timer_LiveTrace.Enabled = true;
+                            timer_LiveTrace.Start();
+                        }
+                        break;
+                }
+            }
+        }
+        //Time, date, VP and Z of the record at offset
+        private String TraceDetails(Byte[] record, Int32 offset)
+        {
+            return String.Format("{0:D2}:{1:D2}:{2:D2}  {3:D2}/{4:D2}/20{5:D2}   VP {6}%   Z {7} ohm", record[offset + 9], record[offset + 8], record[offset + 7], record[offset + 11], record[offset + 12], record[offset + 13], record[offset + 17], record[offset + 16]);
+        }
         #endregion
         #region Serial communication
         //Load 
@@ -668,9 +815,9 @@ namespace LorveLor
 
                         iTextSharp.text.Font Title = FontFactory.GetFont(FontFactory.TIMES_ROMAN, 30, iTextSharp.text.Font.UNDERLINE);
                         Title.SetColor(0, 0, 0);
-                        iTextSharp.text.Font SUBTitle0 = new iTextSharp.text.Font(iTextSharp.text.Font.COURIER, 18, iTextSharp.text.Font.NORMAL, new iTextSharp.text.Color(1, 1, 1));
-                        iTextSharp.text.Font SUBTitle1 = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN, 14, iTextSharp.text.Font.BOLD, new iTextSharp.text.Color(0, 128, 255));
-                        iTextSharp.text.Font SUBTitle2 = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN, 12, iTextSharp.text.Font.NORMAL, new iTextSharp.text.Color(1, 1, 1));
+                        iTextSharp.text.Font SUBTitle0 = new iTextSharp.text.Font(iTextSharp.text.Font.COURIER, 18, iTextSharp.text.Font.NORMAL, new iTextSharp.text.BaseColor(1, 1, 1));
+                        iTextSharp.text.Font SUBTitle1 = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN, 14, iTextSharp.text.Font.BOLD, new iTextSharp.text.BaseColor(0, 128, 255));
+                        iTextSharp.text.Font SUBTitle2 = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN, 12, iTextSharp.text.Font.NORMAL, new iTextSharp.text.BaseColor(1, 1, 1));
                         BaseFont bas = BaseFont.CreateFont(iTextSharp.text.pdf.BaseFont.TIMES_ROMAN, iTextSharp.text.pdf.BaseFont.CP1252, false);
                         Paragraph pra = new Paragraph();
                         Phrase phrase = new Phrase();
@@ -1453,6 +1600,99 @@ namespace LorveLor
             g.Clear(System.Drawing.Color.White);
         }
 
+        private void button_display_Click(object sender, EventArgs e)
+        {
+            Int32 queued = 0;
+            for (int i = 0; i < listBox_trace.Items.Count && queued < 3; i++)
+            {
+                if (listBox_trace.GetItemChecked(i))
+                {
+                    Array.Copy(TraceDataBuffer, i * 222, Trace_Pixel_Queue, queued * 222, 222);
+                    Trace_Name_Queue[queued] = i + 1;
+                    Trace_Address_Queue[queued] = queued;
+                    Trace_Color_Queue[queued] = queued;
+                    Trace_Yposition_Queue[queued] = this.pictureBox_traceFigure.Height / 2;
+                    queued++;
+                }
+            }
+            if (queued == 0)
+            {
+                MessageBox.Show("Please Make Selection!", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            else
+            {
+                for (int i = queued; i < 4; i++)
+                {
+                    Trace_Name_Queue[i] = 0;
+                    Trace_Address_Queue[i] = -1;
+                }
+                label_ShowTraceDetails.Text = "No." + Trace_Pixel_Queue[6] + "   " + TraceDetails(Trace_Pixel_Queue, 0);
+                label_ShowTraceRange.Text = "Range: " + comboBox_LiveTrace_RangeSel.Items[Index_Selection(Trace_Pixel_Queue[14] * 256 + Trace_Pixel_Queue[15])];
+                Clean_On = false;
+                Show_SavedTrace = true;
+                pictureBox_traceFigure.Refresh();
+            }
+        }
+
+        private void pictureBox_traceFigure_show(object sender, PaintEventArgs e)
+        {
+            if (Clean_On)
+            {
+                pictureBox_traceFigure_gridClean(sender, e);
+                return;
+            }
+            Graphics g = e.Graphics;
+            Int32 width = this.pictureBox_traceFigure.Width;
+            Int32 height = this.pictureBox_traceFigure.Height;
+            Int32 pixel_width = width / 128;
+            g.Clear(System.Drawing.Color.White);
+            Pen grid_pen = PenSelection(3, 1, DashStyle.Dot);
+            for (int i = 1; i < 8; i++)
+            {
+                g.DrawLine(grid_pen, i * width / 8, 0, i * width / 8, height);
+                g.DrawLine(grid_pen, 0, i * height / 8, width, i * height / 8);
+            }
+            for (int q = 3; q >= 0; q--)
+            {
+                if (Trace_Name_Queue[q] != 0)
+                {
+                    Point[] points = new Point[128];
+                    for (int p = 0; p < 128; p++)
+                    {
+                        if (Trace_Name_Queue[q] == -1)
+                        {
+                            points[p] = new Point(p * pixel_width, (Live_Trace_Pixal[p] - 24) * 3 + Trace_Yposition_Queue[q]);
+                        }
+                        else
+                        {
+                            points[p] = new Point(p * pixel_width, (24 - Trace_Pixel_Queue[p + Trace_Address_Queue[q] * 222 + 93]) * 3 + Trace_Yposition_Queue[q]);
+                        }
+                    }
+                    g.DrawLines(PenSelection(Trace_Color_Queue[q], q == 0 ? 3 : 1, DashStyle.Solid), points);
+                }
+            }
+            if (Trace_Name_Queue[0] != 0)
+            {
+                String front_name = Trace_Name_Queue[0] == -1 ? "Live" : "No." + Trace_Pixel_Queue[Trace_Address_Queue[0] * 222 + 6];
+                g.DrawString(front_name, this.Font, new SolidBrush(PenSelection(Trace_Color_Queue[0], 1, DashStyle.Solid).Color), 2, Trace_Yposition_Queue[0] - 20);
+            }
+            if (Moving_Cursor && Trace_Name_Queue[0] != 0)
+            {
+                Int32 range = Range_Selection(comboBox_LiveTrace_RangeSel.SelectedIndex);
+                Int32 vp = (Int32)numericUpDown_LiveTraceVP.Value;
+                if (Trace_Name_Queue[0] > 0)
+                {
+                    Int32 address = Trace_Address_Queue[0] * 222;
+                    range = Trace_Pixel_Queue[address + 14] * 256 + Trace_Pixel_Queue[address + 15];
+                    vp = Trace_Pixel_Queue[address + 17];
+                }
+                Int32 x = hScrollBar_TracePosition.Value * pixel_width;
+                double distance = range * 0.15 * vp / 100 * hScrollBar_TracePosition.Value / 128;
+                g.DrawLine(PenSelection(3, 1, DashStyle.Dash), x, 0, x, height);
+                g.DrawString(distance.ToString("0.0") + " m", this.Font, Brushes.Black, x + 2, 2);
+            }
+        }
+
         private void checkedListBox_TX_Device_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             if (this.listBox_trace.Items.Count != 0)
@@ -1626,6 +1866,17 @@ namespace LorveLor
             else
             {
                 MessageBox.Show("Error:No trace data!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+        //One list item a record: No., Time and Date
+        private void StructureDataBaseForTxSerial()
+        {
+            listBox_trace.Items.Clear();
+            label_selected_trace.Text = "";
+            for (int i = 0; i < TraceTotal; i++)
+            {
+                Int32 r = i * 222;
+                listBox_trace.Items.Add(String.Format("{0,3} {1:D2}:{2:D2}:{3:D2} {4:D2}/{5:D2}/{6:D2}", TraceDataBuffer[r + 6], TraceDataBuffer[r + 9], TraceDataBuffer[r + 8], TraceDataBuffer[r + 7], TraceDataBuffer[r + 11], TraceDataBuffer[r + 12], TraceDataBuffer[r + 13]));
             }
         }
         private void LoadBinFileForTxSerials()
@@ -1802,8 +2053,8 @@ namespace LorveLor
 
                 iTextSharp.text.Font Title = FontFactory.GetFont(FontFactory.TIMES_ROMAN, 30, iTextSharp.text.Font.UNDERLINE);
                 Title.SetColor(0, 0, 0);
-                iTextSharp.text.Font SUBTitle1 = new iTextSharp.text.Font(iTextSharp.text.Font.COURIER, 18, iTextSharp.text.Font.NORMAL, new iTextSharp.text.Color(1, 1, 1));
-                iTextSharp.text.Font SUBTitle2 = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN, 12, iTextSharp.text.Font.NORMAL, new iTextSharp.text.Color(1, 1, 1));
+                iTextSharp.text.Font SUBTitle1 = new iTextSharp.text.Font(iTextSharp.text.Font.COURIER, 18, iTextSharp.text.Font.NORMAL, new iTextSharp.text.BaseColor(1, 1, 1));
+                iTextSharp.text.Font SUBTitle2 = new iTextSharp.text.Font(iTextSharp.text.Font.TIMES_ROMAN, 12, iTextSharp.text.Font.NORMAL, new iTextSharp.text.BaseColor(1, 1, 1));
                 Paragraph pra = new Paragraph();
                 Phrase phrase = new Phrase();
                 if (pictureBox_logo.Image != null)
@@ -2202,6 +2453,52 @@ namespace LorveLor
 					MessageBox.Show("Error:No Trace Data!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
+		}
+
+		private void button_liveTrace_Click(object sender, EventArgs e)
+		{
+			if (Live_Trace_Continue == true)
+			{
+				this.Live_Trace_Continue = false;
+				this.button_liveTrace.Text = "Live Trace";
+				this.button_liveTrace.BackColor = System.Drawing.Color.Lime;
+				timer_LiveTrace.Stop();
+				timer_LiveTrace.Enabled = false;
+				RX_Buffer_Reset();
+			}
+			else if (serialPort1.IsOpen == true)
+			{
+				RX_Buffer_Reset();
+				Live_Trace_Continue = true;
+				Live_Update = false;
+				LiveTrace_On = false;
+				uart_status = UART_STATUS_LIVE_TRACE_CONFIG_SET;
+				this.button_liveTrace.Text = "Stop";
+				this.button_liveTrace.BackColor = System.Drawing.Color.Red;
+				LiveTraceConfigSend();
+				timer_LiveTrace.Enabled = true;
+				timer_LiveTrace.Start();
+			}
+			else
+			{
+				MessageBox.Show("Please Connect A Serial Port!", "Message", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
+		}
+
+		private void LiveTraceConfigSend()
+		{
+			Byte[] live_trace_config = new Byte[11] {
+			 16,62,    //SOH
+			 8,        //LEN
+			 119,      //GSC
+			 119,      //LSC
+			 1,        //MID
+			 0,        //MEXT
+			 (Byte)comboBox_LiveTrace_RangeSel.SelectedIndex,   //RANGE
+			 Convert.ToByte(comboBox_LiveTraceImp.Text),         //Z
+			 (Byte)numericUpDown_LiveTraceVP.Value,              //VP
+			 255};     //ETX
+			serialPort1.Write(live_trace_config, 0, live_trace_config.Length);
 		}
 
 		private void DisplayBufferSwap()

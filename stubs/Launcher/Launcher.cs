@@ -1,0 +1,64 @@
+// Stand-in for what Mono lacks, not part of the program: Mono's SerialPort never raises DataReceived
+// (its internal OnDataReceived is called by nothing). This launcher runs the program's own Main
+// unchanged and raises serialPort1's DataReceived from a background thread while bytes wait, as
+// .NET Framework does on Windows.
+using System;
+using System.IO.Ports;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace LorveLor.Stubs
+{
+    public static class Launcher
+    {
+        [STAThread]
+        public static void Main()
+        {
+            FieldInfo serialPort1 = typeof(Downloader).GetField("serialPort1", BindingFlags.NonPublic | BindingFlags.Instance);
+            RaiseDataReceived(() =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is Downloader)
+                    {
+                        return (SerialPort)serialPort1.GetValue(form);
+                    }
+                }
+                return null;
+            });
+            typeof(Downloader).Assembly.EntryPoint.Invoke(null, null);
+        }
+
+        /// <summary>
+        /// Raises DataReceived on the port that find returns whenever it is open and has bytes to
+        /// read, one event at a time, on a background thread.
+        /// </summary>
+        public static void RaiseDataReceived(Func<SerialPort> find)
+        {
+            MethodInfo onDataReceived = typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { typeof(SerialDataReceivedEventArgs) }, null);
+            object chars = Activator.CreateInstance(typeof(SerialDataReceivedEventArgs), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { SerialData.Chars }, null);
+            Thread thread = new Thread(() =>
+            {
+                while (true)
+                {
+                    try
+                    {
+                        SerialPort port = find();
+                        if (port != null && port.IsOpen && port.BytesToRead > 0)
+                        {
+                            onDataReceived.Invoke(port, new object[] { chars });
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        // The port closed or the form went away between the check and the read.
+                    }
+                    Thread.Sleep(10);
+                }
+            });
+            thread.IsBackground = true;
+            thread.Start();
+        }
+    }
+}
