@@ -940,10 +940,10 @@ namespace LorveLor
                                     String LENGTH = new string(dataincheckedlistbox->LENGTH, 0, 8);
                                     String WIRING = new string(dataincheckedlistbox->WIRING, 0, 10);
                                     String RESULT = new string(dataincheckedlistbox->RESULT, 0, 20);
-                                    cell = new PdfPCell(new Phrase(new Chunk(PortID, SUBTitle2)));
+                                    cell = new PdfPCell(new Phrase(new Chunk(Time, SUBTitle2)));
                                     cell.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                                     table.AddCell(cell);
-                                    cell = new PdfPCell(new Phrase(new Chunk(Time, SUBTitle2)));
+                                    cell = new PdfPCell(new Phrase(new Chunk(PortID, SUBTitle2)));
                                     cell.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                                     table.AddCell(cell);
                                     cell = new PdfPCell(new Phrase(new Chunk(VP, SUBTitle2)));
@@ -1086,10 +1086,10 @@ namespace LorveLor
                                         String LENGTH1 = new string(dataincheckedlistbox->LENGTH, 0, 8);
                                         String WIRING1 = new string(dataincheckedlistbox->WIRING, 0, 10);
                                         String RESULT1 = new string(dataincheckedlistbox->RESULT, 0, 20);
-                                        cell = new PdfPCell(new Phrase(new Chunk(PortID1, SUBTitle2)));
+                                        cell = new PdfPCell(new Phrase(new Chunk(Time1, SUBTitle2)));
                                         cell.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                                         table1.AddCell(cell);
-                                        cell = new PdfPCell(new Phrase(new Chunk(Time1, SUBTitle2)));
+                                        cell = new PdfPCell(new Phrase(new Chunk(PortID1, SUBTitle2)));
                                         cell.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                                         table1.AddCell(cell);
                                         cell = new PdfPCell(new Phrase(new Chunk(VP1, SUBTitle2)));
@@ -1358,10 +1358,10 @@ namespace LorveLor
                                 graph.DrawRectangle(pen, 40, pos, 748f, Content.GetHeight(graph));
 
                                 pos_width = graph.MeasureString(PortID, Content).Width;
-                                graph.DrawString(PortID, Content, brush, (float)(136.6538462 - pos_width) * 0.5f + 40, pos);
+                                graph.DrawString(PortID, Content, brush, (float)(136.6538462 - pos_width) * 0.5f + 176.6538391f, pos);
 
                                 pos_width = graph.MeasureString(Time, Content).Width;
-                                graph.DrawString(Time, Content, brush, (float)(136.6538462 - pos_width) * 0.5f + 176.6538391f, pos);
+                                graph.DrawString(Time, Content, brush, (float)(136.6538462 - pos_width) * 0.5f + 40, pos);
 
 
                                 pos_width = graph.MeasureString(VP, Content).Width;
@@ -1514,10 +1514,10 @@ namespace LorveLor
                                 graph.DrawRectangle(pen, 40, pos, 748f, Content.GetHeight(graph));
 
                                 pos_width = graph.MeasureString(PortID, Content).Width;
-                                graph.DrawString(PortID, Content, brush, (float)(136.6538462 - pos_width) * 0.5f + 40, pos);
+                                graph.DrawString(PortID, Content, brush, (float)(136.6538462 - pos_width) * 0.5f + 176.6538391f, pos);
 
                                 pos_width = graph.MeasureString(Time, Content).Width;
-                                graph.DrawString(Time, Content, brush, (float)(136.6538462 - pos_width) * 0.5f + 176.6538391f, pos);
+                                graph.DrawString(Time, Content, brush, (float)(136.6538462 - pos_width) * 0.5f + 40, pos);
 
 
                                 pos_width = graph.MeasureString(VP, Content).Width;
