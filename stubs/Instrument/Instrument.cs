@@ -176,7 +176,7 @@ namespace LorveLor.Stubs
         byte[] Record(byte command, int number, double length, bool open, int range, int impedance, int vp, DateTime time, bool live)
         {
             byte[] record = new byte[222];
-            byte[] head = { 0x10, 0x3E, 220, command, command, 3, (byte)number, (byte)time.Second, (byte)time.Minute, (byte)time.Hour, (byte)time.DayOfWeek, (byte)time.Day, (byte)time.Month, (byte)(time.Year - 2000), (byte)(ranges[range] >> 8), (byte)ranges[range], (byte)impedance, (byte)vp };
+            byte[] head = { 0x10, 0x3E, 219, command, command, 3, (byte)number, (byte)time.Second, (byte)time.Minute, (byte)time.Hour, (byte)time.DayOfWeek, (byte)time.Day, (byte)time.Month, (byte)(time.Year - 2000), (byte)(ranges[range] >> 8), (byte)ranges[range], (byte)impedance, (byte)vp };
             head.CopyTo(record, 0);
             double launch = 0.5 + (CableImpedance - impedance) / (double)(CableImpedance + impedance);
             double echo = (open ? 1 : -1) * Math.Exp(-length / 2000);

@@ -100,7 +100,7 @@ namespace LorveLor.Tests
                 {
                     Messages.Add((string)Get(open, "msgbox_text"));
                     Button[] buttons = ((Button[])Get(open, "buttons")).Where(button => button != null).ToArray();
-                    (buttons.FirstOrDefault(button => button.DialogResult == Answer) ?? buttons[0]).PerformClick();
+                    (buttons.FirstOrDefault(button => button.Text.Replace("&", "") == Answer.ToString()) ?? buttons[0]).PerformClick();
                 }
                 else if (open.GetType().Name == "DialogForm")
                 {
