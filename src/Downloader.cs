@@ -1876,7 +1876,7 @@ namespace LorveLor
             for (int i = 0; i < TraceTotal; i++)
             {
                 Int32 r = i * 222;
-                listBox_trace.Items.Add(String.Format("{0,3} {1:D2}:{2:D2}:{3:D2} {4:D2}/{5:D2}/{6:D2}", TraceDataBuffer[r + 6], TraceDataBuffer[r + 9], TraceDataBuffer[r + 8], TraceDataBuffer[r + 7], TraceDataBuffer[r + 11], TraceDataBuffer[r + 12], TraceDataBuffer[r + 13]));
+                listBox_trace.Items.Add(String.Format("{0,3} {1:D2}:{2:D2}:{3:D2}    {4:D2}/{5:D2}/{6:D2}", TraceDataBuffer[r + 6], TraceDataBuffer[r + 9], TraceDataBuffer[r + 8], TraceDataBuffer[r + 7], TraceDataBuffer[r + 11], TraceDataBuffer[r + 12], TraceDataBuffer[r + 13]));
             }
         }
         private void LoadBinFileForTxSerials()

@@ -4,6 +4,7 @@
 // .NET Framework does on Windows.
 using System;
 using System.IO.Ports;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -16,16 +17,21 @@ namespace LorveLor.Stubs
         public static void Main()
         {
             FieldInfo serialPort1 = typeof(Downloader).GetField("serialPort1", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo portBox = typeof(Downloader).GetField("toolStripComboBox_SPort", BindingFlags.NonPublic | BindingFlags.Instance);
+            Downloader downloader = null;
             RaiseDataReceived(() =>
             {
-                foreach (Form form in Application.OpenForms)
+                if (downloader == null)
                 {
-                    if (form is Downloader)
+                    downloader = Application.OpenForms.OfType<Downloader>().FirstOrDefault();
+                    if (downloader != null)
                     {
-                        return (SerialPort)serialPort1.GetValue(form);
+                        // Mono raises no Click for a click on a ToolStripComboBox: its drop-down raises it.
+                        ToolStripComboBox box = (ToolStripComboBox)portBox.GetValue(downloader);
+                        downloader.BeginInvoke(new Action(() => box.ComboBox.DropDown += (sender, e) => downloader.BeginInvoke(new Action(box.PerformClick))));
                     }
                 }
-                return null;
+                return downloader == null ? null : (SerialPort)serialPort1.GetValue(downloader);
             });
             typeof(Downloader).Assembly.EntryPoint.Invoke(null, null);
         }

@@ -12,7 +12,7 @@ namespace LorveLor.Tests
 {
     public class TraceTests
     {
-        public static readonly string[] Cables = { "60 open 6 67 2026-12-01 09:30:00", "35 short 4 69 2026-12-02 10:15:30", "500 open 8 67 2026-12-03 16:45:05" };
+        public static readonly string[] Cables = { "60 open 6 67 2026-12-01 09:30:00", "35 short 5 69 2026-12-02 10:15:30", "500 open 8 67 2026-12-03 16:45:05" };
 
         public static CheckedListBox List(Ui ui)
         {
@@ -63,7 +63,7 @@ namespace LorveLor.Tests
                 Download(ui, "TX Ranger", Cables);
                 Assert.Equal("Start to Download ...        ", ui.Messages[0]);
                 Assert.Equal("3 Traces are Downloaded Successfully!", ui.Messages.Last());
-                Assert.Equal(new[] { "  1 09:30:00 01/12/26", "  2 10:15:30 02/12/26", "  3 16:45:05 03/12/26" }, List(ui).Items.Cast<string>());
+                Assert.Equal(new[] { "  1 09:30:00    01/12/26", "  2 10:15:30    02/12/26", "  3 16:45:05    03/12/26" }, List(ui).Items.Cast<string>());
                 Assert.Equal(3u, (uint)Ui.Get(ui.Form, "TraceTotal"));
             });
         }
@@ -167,7 +167,7 @@ namespace LorveLor.Tests
                     Ui.Set(ui.Form, "RxDataBuffer_Pointer", pointer + (uint)part.Length);
                     ui.Click("SetTextCallback_tx");
                 }
-                Assert.Equal(new[] { "  7 03:04:05 02/01/26" }, List(ui).Items.Cast<string>());
+                Assert.Equal(new[] { "  7 03:04:05    02/01/26" }, List(ui).Items.Cast<string>());
                 Assert.Equal(0u, (uint)Ui.Get(ui.Form, "RxDataBuffer_Pointer"));
             });
         }
