@@ -1,7 +1,8 @@
 // Stand-in for what Mono lacks, not part of the program: Mono's SerialPort never raises DataReceived
 // (its internal OnDataReceived is called by nothing). This launcher runs the program's own Main
 // unchanged and raises serialPort1's DataReceived from a background thread while bytes wait, as
-// .NET Framework does on Windows.
+// .NET Framework does on Windows. Mono also raises no Click for a click on the COM box, a
+// ToolStripComboBox, so its drop-down raises it here, and the box lists the ports as on Windows.
 using System;
 using System.IO.Ports;
 using System.Linq;
