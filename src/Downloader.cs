@@ -658,7 +658,7 @@ namespace LorveLor
                         {
                             label_ShowTraceRange.Text = "Range: " + comboBox_LiveTrace_RangeSel.Text;
                         }
-                        label_ShowLiveTraceDetails.Text = "Live Trace   " + TraceDetails(frame, 0);
+                        label_ShowLiveTraceDetails.Text = "Live Trace   " + TraceDetails(frame);
                         Clean_On = false;
                         LiveTrace_On = true;
                         Show_SavedTrace = true;
@@ -683,10 +683,10 @@ namespace LorveLor
                 }
             }
         }
-        //Time, date, VP and Z of the record at offset
-        private String TraceDetails(Byte[] record, Int32 offset)
+        //Time, date, VP and Z of a record
+        private String TraceDetails(Byte[] record)
         {
-            return String.Format("{0:D2}:{1:D2}:{2:D2}  {3:D2}/{4:D2}/20{5:D2}   VP {6}%   Z {7} ohm", record[offset + 9], record[offset + 8], record[offset + 7], record[offset + 11], record[offset + 12], record[offset + 13], record[offset + 17], record[offset + 16]);
+            return String.Format("{0:D2}:{1:D2}:{2:D2}  {3:D2}/{4:D2}/20{5:D2}   VP {6}%   Z {7} ohm", record[9], record[8], record[7], record[11], record[12], record[13], record[17], record[16]);
         }
         #endregion
         #region Serial communication
@@ -1626,7 +1626,7 @@ namespace LorveLor
                     Trace_Name_Queue[i] = 0;
                     Trace_Address_Queue[i] = -1;
                 }
-                label_ShowTraceDetails.Text = "No." + Trace_Pixel_Queue[6] + "   " + TraceDetails(Trace_Pixel_Queue, 0);
+                label_ShowTraceDetails.Text = "No." + Trace_Pixel_Queue[6] + "   " + TraceDetails(Trace_Pixel_Queue);
                 label_ShowTraceRange.Text = "Range: " + comboBox_LiveTrace_RangeSel.Items[Index_Selection(Trace_Pixel_Queue[14] * 256 + Trace_Pixel_Queue[15])];
                 Clean_On = false;
                 Show_SavedTrace = true;

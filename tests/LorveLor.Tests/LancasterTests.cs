@@ -96,7 +96,6 @@ namespace LorveLor.Tests
             Ui.Run("Lancaster Pro ST", ui =>
             {
                 Download(ui, 3);
-                Ui.Call(ui.Form, "checkBox_seletAll_CheckedChanged", null, EventArgs.Empty);
                 ((CheckBox)Ui.Get(ui.Form, "checkBox_seletAll_lan")).Checked = false;
                 Assert.Equal(0, List(ui).CheckedItems.Count);
                 ui.Click("toolStripButton_SaveButton_Click");
