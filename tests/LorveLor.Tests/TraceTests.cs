@@ -99,6 +99,11 @@ namespace LorveLor.Tests
                 Ui.Call(ui.Form, "pictureBox_traceFigure_MouseMove", picture, new MouseEventArgs(MouseButtons.Left, 0, 40, y + 30, 0));
                 Assert.Equal(before + 30, baseline[0]);
 
+                ((HScrollBar)Ui.Get(ui.Form, "hScrollBar_TracePosition")).Value = 10;
+                Ui.Call(ui.Form, "hScrollBar_TracePosition_Scroll", null, new ScrollEventArgs(ScrollEventType.ThumbPosition, 10));
+                shown = Picture(ui);
+                Assert.True(Enumerable.Range(0, shown.Height).Count(row => shown.GetPixel(40, row).ToArgb() == Color.Black.ToArgb()) > shown.Height / 3, "the cursor stands at point 10");
+
                 ui.Click("button_trace_clear_Click");
                 shown = Picture(ui);
                 Assert.False(Has(shown, Color.Red));
