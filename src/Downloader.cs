@@ -965,7 +965,7 @@ namespace LorveLor
                                         {
                                             pra.Add(phrase);
                                             pra.Add(table);
-                                            if (textBox_name.ForeColor != System.Drawing.SystemColors.InactiveCaption)
+                                            if (textBox_footer.ForeColor != System.Drawing.SystemColors.InactiveCaption)
                                             {
                                                 pra.Add(new Chunk(textBox_footer.Text, SUBTitle2));
                                             }
@@ -1010,7 +1010,7 @@ namespace LorveLor
                         {
                             pra.Add(phrase);
                             pra.Add(table);
-                            if (textBox_name.ForeColor != System.Drawing.SystemColors.InactiveCaption)
+                            if (textBox_footer.ForeColor != System.Drawing.SystemColors.InactiveCaption)
                             {
                                 pra.Add(new Chunk(textBox_footer.Text, SUBTitle2));
                             }
@@ -1111,7 +1111,7 @@ namespace LorveLor
                                             if (j == print_page_num_left)
                                             {
                                                 pra1.Add(table1);
-                                                if (textBox_name.ForeColor != System.Drawing.SystemColors.InactiveCaption)
+                                                if (textBox_footer.ForeColor != System.Drawing.SystemColors.InactiveCaption)
                                                 {
                                                     pra1.Add(new Chunk(textBox_footer.Text, SUBTitle2));
                                                 }
@@ -2144,7 +2144,7 @@ namespace LorveLor
 
                 pra.Add(phrase);
                 pra.Add(logoo);
-                if (textBox_name.ForeColor != System.Drawing.SystemColors.InactiveCaption)
+                if (textBox_footer.ForeColor != System.Drawing.SystemColors.InactiveCaption)
                 {
                     pra.Add(new Chunk("\n" + "\n" + textBox_footer.Text, SUBTitle2));
                 }

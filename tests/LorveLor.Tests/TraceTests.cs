@@ -187,6 +187,8 @@ namespace LorveLor.Tests
                 ui.Click("button_display_Click");
                 Assert.Equal("Range: 8 km", ((Label)Ui.Get(ui.Form, "label_ShowTraceRange")).Text);
                 ((TextBox)Ui.Get(ui.Form, "textBox_street1")).Text = "1 High Street";
+                ((TextBox)Ui.Get(ui.Form, "textBox_name")).Text = "Acme Cabling";
+                ((TextBox)Ui.Get(ui.Form, "textBox_name")).ForeColor = SystemColors.ActiveCaptionText;
                 ui.FileName = Ui.Temp(".pdf");
                 ui.Click("toolStripButton_ExportToPDF_Click");
                 Assert.Equal("Export Successfully!", ui.Messages.Last());
@@ -196,6 +198,7 @@ namespace LorveLor.Tests
                 Assert.Contains("Range: 8 km", page);
                 Assert.Contains("1 High Street", page);
                 Assert.Contains(" Do", page);
+                Assert.DoesNotContain("Type Report Comments", page);
 
                 PreviewPrintController preview = new PreviewPrintController();
                 PrintDocument document = new PrintDocument { PrintController = preview };
