@@ -156,8 +156,7 @@ namespace LorveLor.Stubs
                     liveRange = frame[7];
                     liveImpedance = frame[8];
                     liveVp = frame[9];
-                    Send(Record(0xA1, 0, liveLength, liveOpen, liveRange, liveImpedance, liveVp, DateTime.Now, true));
-                    break;
+                    goto case 0xA1;
                 case 0xA1:
                     Send(Record(0xA1, 0, liveLength, liveOpen, liveRange, liveImpedance, liveVp, DateTime.Now, true));
                     break;
