@@ -658,7 +658,7 @@ namespace LorveLor
                         {
                             label_ShowTraceRange.Text = "Range: " + comboBox_LiveTrace_RangeSel.Text;
                         }
-                        label_ShowLiveTraceDetails.Text = "Live Trace   " + TraceDetails(frame);
+                        label_ShowLiveTraceDetails.Text = "Live Trace   " + TraceDetails(frame, 0);
                         Clean_On = false;
                         LiveTrace_On = true;
                         Show_SavedTrace = true;
@@ -684,9 +684,9 @@ namespace LorveLor
             }
         }
         //Time, date, VP and Z of a record
-        private String TraceDetails(Byte[] record)
+        private String TraceDetails(Byte[] record, Int32 start)
         {
-            return String.Format("{0:D2}:{1:D2}:{2:D2}  {3:D2}/{4:D2}/20{5:D2}   VP {6}%   Z {7} ohm", record[9], record[8], record[7], record[11], record[12], record[13], record[17], record[16]);
+            return String.Format("{0:D2}:{1:D2}:{2:D2}  {3:D2}/{4:D2}/20{5:D2}   VP {6}%   Z {7} ohm", record[start + 9], record[start + 8], record[start + 7], record[start + 11], record[start + 12], record[start + 13], record[start + 17], record[start + 16]);
         }
         #endregion
         #region Serial communication
@@ -1626,8 +1626,6 @@ namespace LorveLor
                     Trace_Name_Queue[i] = 0;
                     Trace_Address_Queue[i] = -1;
                 }
-                label_ShowTraceDetails.Text = "No." + Trace_Pixel_Queue[6] + "   " + TraceDetails(Trace_Pixel_Queue);
-                label_ShowTraceRange.Text = "Range: " + comboBox_LiveTrace_RangeSel.Items[Index_Selection(Trace_Pixel_Queue[14] * 256 + Trace_Pixel_Queue[15])];
                 Clean_On = false;
                 Show_SavedTrace = true;
                 pictureBox_traceFigure.Refresh();
@@ -1675,6 +1673,12 @@ namespace LorveLor
             {
                 String front_name = Trace_Name_Queue[0] == -1 ? "Live" : "No." + Trace_Pixel_Queue[Trace_Address_Queue[0] * 222 + 6];
                 g.DrawString(front_name, this.Font, new SolidBrush(PenSelection(Trace_Color_Queue[0], 1, DashStyle.Solid).Color), 2, Trace_Yposition_Queue[0] - 20);
+                if (Trace_Name_Queue[0] > 0)
+                {
+                    Int32 front = Trace_Address_Queue[0] * 222;
+                    label_ShowTraceDetails.Text = front_name + "   " + TraceDetails(Trace_Pixel_Queue, front);
+                    label_ShowTraceRange.Text = "Range: " + comboBox_LiveTrace_RangeSel.Items[Index_Selection(Trace_Pixel_Queue[front + 14] * 256 + Trace_Pixel_Queue[front + 15])];
+                }
             }
             if (Moving_Cursor && Trace_Name_Queue[0] != 0)
             {

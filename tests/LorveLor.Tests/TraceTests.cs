@@ -89,6 +89,8 @@ namespace LorveLor.Tests
                 int[] names = (int[])Ui.Get(ui.Form, "Trace_Name_Queue");
                 Ui.Call(ui.Form, "pictureBox_traceFigure_MouseClick", picture, new MouseEventArgs(MouseButtons.Middle, 1, 10, 10, 0));
                 Assert.Equal(new[] { 2, 1, 0, 0 }, names);
+                Assert.Equal("No.2   10:15:30  02/12/2026   VP 69%   Z 50 ohm", ((Label)Ui.Get(ui.Form, "label_ShowTraceDetails")).Text);
+                Assert.Equal("Range: 80 m", ((Label)Ui.Get(ui.Form, "label_ShowTraceRange")).Text);
 
                 int[] baseline = (int[])Ui.Get(ui.Form, "Trace_Yposition_Queue");
                 byte[] points = (byte[])Ui.Get(ui.Form, "Trace_Pixel_Queue");
