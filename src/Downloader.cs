@@ -522,7 +522,7 @@ namespace LorveLor
         #region Open SerialPort
         private unsafe void SetTextCallback_lanpo(object sender, EventArgs e)
         {
-            if (((sbyte*)Marshal.StringToHGlobalAnsi(RX_data))[RX_data.Length - 1] == 0x1A)//IS END
+            if (RX_data.Length > 0 && RX_data[RX_data.Length - 1] == 0x1A)//IS END
             {
                 DataBase = DataBase + RX_data;
                 toolStripProgressBar_downloading.Value = 400;
@@ -940,6 +940,7 @@ namespace LorveLor
                                     String LENGTH = new string(dataincheckedlistbox->LENGTH, 0, 8);
                                     String WIRING = new string(dataincheckedlistbox->WIRING, 0, 10);
                                     String RESULT = new string(dataincheckedlistbox->RESULT, 0, 20);
+                                    Marshal.FreeHGlobal((IntPtr)dataincheckedlistbox);
                                     cell = new PdfPCell(new Phrase(new Chunk(Time, SUBTitle2)));
                                     cell.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                                     table.AddCell(cell);
@@ -1086,6 +1087,7 @@ namespace LorveLor
                                         String LENGTH1 = new string(dataincheckedlistbox->LENGTH, 0, 8);
                                         String WIRING1 = new string(dataincheckedlistbox->WIRING, 0, 10);
                                         String RESULT1 = new string(dataincheckedlistbox->RESULT, 0, 20);
+                                        Marshal.FreeHGlobal((IntPtr)dataincheckedlistbox);
                                         cell = new PdfPCell(new Phrase(new Chunk(Time1, SUBTitle2)));
                                         cell.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                                         table1.AddCell(cell);
@@ -1355,6 +1357,7 @@ namespace LorveLor
                                 String LENGTH = new string(dataincheckedlistbox->LENGTH, 0, 8);
                                 String WIRING = new string(dataincheckedlistbox->WIRING, 0, 10);
                                 String RESULT = new string(dataincheckedlistbox->RESULT, 0, 20);
+                                Marshal.FreeHGlobal((IntPtr)dataincheckedlistbox);
                                 graph.DrawRectangle(pen, 40, pos, 748f, Content.GetHeight(graph));
 
                                 pos_width = graph.MeasureString(PortID, Content).Width;
@@ -1420,6 +1423,7 @@ namespace LorveLor
 
                                     }
                                 }
+                                Marshal.FreeHGlobal((IntPtr)b);
 
                             }
                         }
@@ -1511,6 +1515,7 @@ namespace LorveLor
                                 String LENGTH = new string(dataincheckedlistbox->LENGTH, 0, 8);
                                 String WIRING = new string(dataincheckedlistbox->WIRING, 0, 10);
                                 String RESULT = new string(dataincheckedlistbox->RESULT, 0, 20);
+                                Marshal.FreeHGlobal((IntPtr)dataincheckedlistbox);
                                 graph.DrawRectangle(pen, 40, pos, 748f, Content.GetHeight(graph));
 
                                 pos_width = graph.MeasureString(PortID, Content).Width;
@@ -1574,6 +1579,7 @@ namespace LorveLor
 
                                 }
                             }
+                            Marshal.FreeHGlobal((IntPtr)b);
 
                         }
                     }
@@ -2033,6 +2039,7 @@ namespace LorveLor
 
                     }
                 }
+                Marshal.FreeHGlobal((IntPtr)b);
 
             }
             /*******************************************************/

@@ -113,8 +113,6 @@ namespace LorveLor.Tests
             Ui.Run("Lancaster Pro ST", ui =>
             {
                 Download(ui, results);
-                ((TextBox)Ui.Get(ui.Form, "textBox_name")).Text = "Acme Cabling";
-                ((TextBox)Ui.Get(ui.Form, "textBox_name")).ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
                 ((TextBox)Ui.Get(ui.Form, "textBox_street1")).Text = "1 High Street";
                 ((TextBox)Ui.Get(ui.Form, "textBox_footer")).Text = "Tested to spec";
                 ((TextBox)Ui.Get(ui.Form, "textBox_footer")).ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
