@@ -828,11 +828,11 @@ namespace LorveLor
                             iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(ms.GetBuffer());
                             if (pictureBox_logo.Image.Width > 230)
                             {
-                                logo.ScalePercent((float)(23400 / (float)pictureBox_logo.Image.Width));
+                                logo.ScalePercent(23400 / (float)pictureBox_logo.Image.Width);
                             }
                             else
                             {
-                                logo.ScalePercent((float)80);
+                                logo.ScalePercent(80f);
                             }
 
                             pra.Add(logo);
@@ -1435,8 +1435,8 @@ namespace LorveLor
                     {
                         if (pictureBox_logo.Image.Width > 336.6)
                         {
-                            double size_ratio = 336.6 / (float)pictureBox_logo.Image.Width;
-                            graph.DrawImage(pictureBox_logo.Image, 40, 45, 336.6f, (float)pictureBox_logo.Image.Height * (float)size_ratio);// if the size larger than the preset size
+                            double size_ratio = 336.6 / pictureBox_logo.Image.Width;
+                            graph.DrawImage(pictureBox_logo.Image, 40, 45, 336.6f, pictureBox_logo.Image.Height * (float)size_ratio);// if the size larger than the preset size
                         }
                         else
                         {
@@ -1968,8 +1968,8 @@ namespace LorveLor
             {
                 if (pictureBox_logo.Image.Width > 336.6)
                 {
-                    double size_ratio = 336.6 / (float)pictureBox_logo.Image.Width;
-                    graph.DrawImage(pictureBox_logo.Image, 40, 45, 336.6f, (float)pictureBox_logo.Image.Height * (float)size_ratio);// if the size larger than the preset size
+                    double size_ratio = 336.6 / pictureBox_logo.Image.Width;
+                    graph.DrawImage(pictureBox_logo.Image, 40, 45, 336.6f, pictureBox_logo.Image.Height * (float)size_ratio);// if the size larger than the preset size
                 }
                 else
                 {
@@ -2004,8 +2004,8 @@ namespace LorveLor
             pictureBox_traceFigure.DrawToBitmap(bitmapField, displayRectangle);
             MemoryStream ms = new MemoryStream();
             bitmapField.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
-            double bitmap_ratio = (float)728 / (float)System.Drawing.Image.FromStream(ms).Width;
-            float bitmapfiledraw_high = (float)System.Drawing.Image.FromStream(ms).Height * (float)bitmap_ratio;
+            double bitmap_ratio = 728f / System.Drawing.Image.FromStream(ms).Width;
+            float bitmapfiledraw_high = System.Drawing.Image.FromStream(ms).Height * (float)bitmap_ratio;
             graph.DrawString(label_ShowTraceDetails.Text + "\n", Content, brush, 50, pos);
             pos = Content.GetHeight(graph) + pos;
             graph.DrawString(label_ShowLiveTraceDetails.Text + "\n", Content, brush, 50, pos);
@@ -2075,11 +2075,11 @@ namespace LorveLor
                     iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(ms.GetBuffer());
                     if (pictureBox_logo.Image.Width > 230)
                     {
-                        logo.ScalePercent((float)(23400 / (float)pictureBox_logo.Image.Width));
+                        logo.ScalePercent(23400 / (float)pictureBox_logo.Image.Width);
                     }
                     else
                     {
-                        logo.ScalePercent((float)80);
+                        logo.ScalePercent(80f);
                     }
 
                     pra.Add(logo);
@@ -2150,7 +2150,7 @@ namespace LorveLor
                 bitmapField.Save(trace_ms, System.Drawing.Imaging.ImageFormat.Bmp);
                 iTextSharp.text.Image logoo = iTextSharp.text.Image.GetInstance(trace_ms.GetBuffer());
                 logoo.Alignment = Element.ALIGN_CENTER;
-                logoo.ScalePercent((float)(49400 / (float)bitmapWidth));
+                logoo.ScalePercent(49400 / (float)bitmapWidth);
 
 
                 pra.Add(phrase);
@@ -2188,7 +2188,7 @@ namespace LorveLor
                 if (Show_SavedTrace == true)
                 {
                     Int32 Y_AxisPix, Pix_num, i;
-                    Int32 pixel_width = (Int32)this.pictureBox_traceFigure.Width / 128;
+                    Int32 pixel_width = this.pictureBox_traceFigure.Width / 128;
                     Pix_num = e.X / pixel_width;
                     Pixel_Num = Pix_num;
                     if (Pix_num < 0)
@@ -2203,11 +2203,11 @@ namespace LorveLor
 					i = Trace_Name_Queue[0];
 					if (i == -1)
 					{
-						Y_AxisPix = (Int32)(Live_Trace_Pixal[Pixel_Num] - 24) * 3 + Trace_Yposition_Queue[0];
+						Y_AxisPix = (Live_Trace_Pixal[Pixel_Num] - 24) * 3 + Trace_Yposition_Queue[0];
 					}
 					else if (i > 0)
 					{
-						Y_AxisPix = (Int32)(24 - Trace_Pixel_Queue[Pixel_Num + Trace_Address_Queue[0] * 222 + 93]) * 3 + Trace_Yposition_Queue[0];
+						Y_AxisPix = (24 - Trace_Pixel_Queue[Pixel_Num + Trace_Address_Queue[0] * 222 + 93]) * 3 + Trace_Yposition_Queue[0];
 					}
 					if (e.Y > Y_AxisPix - 10 && e.Y < Y_AxisPix + 10)
 					{
@@ -2232,21 +2232,21 @@ namespace LorveLor
 				if (Show_SavedTrace == true)
 				{
 					Int32 Y_AxisPix_On, i, Y_AxisPix_high;
-					Int32 Y_Axis_high = (Int32)this.pictureBox_traceFigure.Height * 15 / 16;
+					Int32 Y_Axis_high = this.pictureBox_traceFigure.Height * 15 / 16;
 					if (e.Y <= Y_Axis_high)
 					{
-						Y_AxisPix_high = (Int32)this.pictureBox_traceFigure.Height / 16;
+						Y_AxisPix_high = this.pictureBox_traceFigure.Height / 16;
 						if (e.Y >= Y_AxisPix_high)
 						{
 							i = Trace_Name_Queue[0];
 							if (i == -1)
 							{
-								Y_AxisPix_On = (Int32)(24 - Live_Trace_Pixal[Pixel_Num]) * 3 + e.Y;
+								Y_AxisPix_On = (24 - Live_Trace_Pixal[Pixel_Num]) * 3 + e.Y;
 								Trace_Yposition_Queue[0] = Y_AxisPix_On;
 							}
 							else if (i > 0)
 							{
-								Y_AxisPix_On = (Int32)((Int32)Trace_Pixel_Queue[Pixel_Num + Trace_Address_Queue[0] * 222 + 93] - 24) * 3 + e.Y;
+								Y_AxisPix_On = (Trace_Pixel_Queue[Pixel_Num + Trace_Address_Queue[0] * 222 + 93] - 24) * 3 + e.Y;
 								Trace_Yposition_Queue[0] = Y_AxisPix_On;
 
 							}
