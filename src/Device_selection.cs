@@ -66,10 +66,9 @@ namespace LorveLor
 
         private void DisposeComponents()
         {
-            System.ComponentModel.Container container = this.components;
-            if (container != null)
+            if (this.components != null)
             {
-                container.Dispose();
+                this.components.Dispose();
             }
         }
 

@@ -156,14 +156,12 @@ namespace LorveLor
                     break;
             }
 
-            System.Drawing.Size size = new System.Drawing.Size(700, 800);
-            printPreviewDialog1.Size = size;
+            printPreviewDialog1.Size = new System.Drawing.Size(700, 800);
             printPreviewDialog1.AutoScroll = true;   /* to scroll through preview */
 
-            int pageNum = print_page_total_num_;
-            if (pageNum != 0)
+            if (print_page_total_num_ != 0)
             {
-                printPreviewDialog1.PrintPreviewControl.Rows = pageNum;
+                printPreviewDialog1.PrintPreviewControl.Rows = print_page_total_num_;
                 printPreviewDialog1.PrintPreviewControl.Zoom = 0.75;
 
             }
@@ -378,8 +376,7 @@ namespace LorveLor
                             this.checkedListBox_fromLanc.SetItemChecked(i, true);
                         }
                         this.checked_counter.Text = "";
-                        int inum = checkedListBox_fromLanc.Items.Count;
-                        this.checked_counter.Text = inum.ToString() + " SELECTED";
+                        this.checked_counter.Text = checkedListBox_fromLanc.Items.Count + " SELECTED";
                     }
                     break;
 
@@ -395,8 +392,7 @@ namespace LorveLor
                             this.listBox_trace.SetItemChecked(i, true);
                         }
                         this.label_selected_trace.Text = "";
-                        int inum = listBox_trace.Items.Count;
-                        this.label_selected_trace.Text = inum.ToString() + " SELECTED";
+                        this.label_selected_trace.Text = listBox_trace.Items.Count + " SELECTED";
                     }
                     break;
             }
@@ -1181,8 +1177,7 @@ namespace LorveLor
                             this.checkedListBox_fromLanc.SetItemChecked(i, true);
                         }
                         this.checked_counter.Text = "";
-                        int inum = checkedListBox_fromLanc.Items.Count;
-                        this.checked_counter.Text = inum.ToString() + " SELECTED";
+                        this.checked_counter.Text = checkedListBox_fromLanc.Items.Count + " SELECTED";
                     }
                     else
                     {
@@ -1488,10 +1483,9 @@ namespace LorveLor
 
                     pos = Subtitle.GetHeight(graph) + pos;
                     int data_num;
-                    int print_page_num = print_page_total_num_;
-                    if (print_page_num > 0)
+                    if (print_page_total_num_ > 0)
                     {
-                        if (print_page_num == 1)
+                        if (print_page_total_num_ == 1)
                         {
                             data_num = singel_item_num;
                             e.HasMorePages = false;
@@ -1741,8 +1735,7 @@ namespace LorveLor
                     this.listBox_trace.SetItemChecked(i, true);
                 }
                 this.label_selected_trace.Text = "";
-                int inum = listBox_trace.Items.Count;
-                this.label_selected_trace.Text = inum.ToString() + " SELECTED";
+                this.label_selected_trace.Text = listBox_trace.Items.Count + " SELECTED";
             }
             else
             {
@@ -1767,16 +1760,14 @@ namespace LorveLor
             {
                 if (hScrollBar_TracePosition.Value != 127)
                 {
-                    int scroll_pos = hScrollBar_TracePosition.Value + 1;
-                    hScrollBar_TracePosition.Value = scroll_pos;
+                    hScrollBar_TracePosition.Value = hScrollBar_TracePosition.Value + 1;
                 }
             }
             else
             {
                 if (hScrollBar_TracePosition.Value != 1)
                 {
-                    Int32 scroll_pos = hScrollBar_TracePosition.Value - 1;
-                    hScrollBar_TracePosition.Value = scroll_pos;
+                    hScrollBar_TracePosition.Value = hScrollBar_TracePosition.Value - 1;
                 }
             }
             Moving_Cursor = true;
@@ -2737,8 +2728,7 @@ namespace LorveLor
 				Trace_Address_Queue[i] = -1;
 				Trace_Name_Queue[i] = 0;
 				Trace_Color_Queue[i] = i;
-				Int32 height_pos = this.pictureBox_traceFigure.Height / 2;
-				Trace_Yposition_Queue[i] = height_pos;
+				Trace_Yposition_Queue[i] = this.pictureBox_traceFigure.Height / 2;
 
 			}
 		}
@@ -2800,8 +2790,7 @@ namespace LorveLor
 				Trace_Address_Queue[i] = -1;
 				Trace_Name_Queue[i] = 0;
 				Trace_Color_Queue[i] = i;
-				Int32 height_pos = this.pictureBox_traceFigure.Height / 2;
-				Trace_Yposition_Queue[i] = height_pos;
+				Trace_Yposition_Queue[i] = this.pictureBox_traceFigure.Height / 2;
 
 			}
 		}

@@ -45,10 +45,9 @@ namespace LorveLor
 
         private void DisposeComponents()
         {
-            System.ComponentModel.Container container = this.components;
-            if (container != null)
+            if (this.components != null)
             {
-                container.Dispose();
+                this.components.Dispose();
             }
         }
 
