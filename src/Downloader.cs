@@ -1294,7 +1294,7 @@ namespace LorveLor
             System.Drawing.Font Content = new System.Drawing.Font("Times New Roman", 12);
             System.Drawing.Font Subtitle = new System.Drawing.Font("Times New Roman", 14, FontStyle.Bold);
             float pos;
-            float Z1;
+            float table_top;
             float pos_width;
             switch (Fisrt_Enter)
             {
@@ -1302,7 +1302,7 @@ namespace LorveLor
                     if (print_page_total_num_ >= 2)
                     {
                         pos = Subtitle.GetHeight(graph) * 7;
-                        Z1 = pos;
+                        table_top = pos;
                         graph.DrawRectangle(pen, 40, pos, 748f, Subtitle.GetHeight(graph));
 
                         pos_width = graph.MeasureString("Data", Subtitle).Width;
@@ -1387,11 +1387,11 @@ namespace LorveLor
                                 }
                             }
                         }
-                        graph.DrawLine(pen, 176.6538462f, Z1, 176.6538462f, pos);
-                        graph.DrawLine(pen, 313.3076924f, Z1, 313.3076924f, pos);
-                        graph.DrawLine(pen, 385.2307692f, Z1, 385.2307692f, pos);
-                        graph.DrawLine(pen, 485.9230769f, Z1, 485.9230769f, pos);
-                        graph.DrawLine(pen, 615.3846154f, Z1, 615.3846154f, pos);
+                        graph.DrawLine(pen, 176.6538462f, table_top, 176.6538462f, pos);
+                        graph.DrawLine(pen, 313.3076924f, table_top, 313.3076924f, pos);
+                        graph.DrawLine(pen, 385.2307692f, table_top, 385.2307692f, pos);
+                        graph.DrawLine(pen, 485.9230769f, table_top, 485.9230769f, pos);
+                        graph.DrawLine(pen, 615.3846154f, table_top, 615.3846154f, pos);
 
                         if (Page_end)
                         {
@@ -1403,14 +1403,14 @@ namespace LorveLor
                                 for (int i = 0; i < textBox_footer.Text.Length; i++)
                                 {
 
-                                    string bird = new string(b, i, 1);
-                                    temp_s = temp_s + bird;
-                                    float WWW = graph.MeasureString(temp_s, Content).Width;
+                                    string letter = new string(b, i, 1);
+                                    temp_s = temp_s + letter;
+                                    float line_width = graph.MeasureString(temp_s, Content).Width;
                                     if (i == textBox_footer.Text.Length - 1)
                                     {
                                         graph.DrawString(temp_s, Content, brush, 40, pos);
                                     }
-                                    if (WWW > 748f)
+                                    if (line_width > 748f)
                                     {
                                         graph.DrawString(temp_s, Content, brush, 40, pos);
                                         pos = Content.GetHeight(graph) + pos;
@@ -1460,7 +1460,7 @@ namespace LorveLor
                     }
 
                     pos = Content.GetHeight(graph) * 7 + pos_width;
-                    Z1 = pos;
+                    table_top = pos;
                     graph.DrawRectangle(pen, 40, pos, 748f, Subtitle.GetHeight(graph));
 
                     pos_width = graph.MeasureString("Data", Subtitle).Width;
@@ -1543,11 +1543,11 @@ namespace LorveLor
                             }
                         }
                     }
-                    graph.DrawLine(pen, 176.6538462f, Z1, 176.6538462f, pos);
-                    graph.DrawLine(pen, 313.3076924f, Z1, 313.3076924f, pos);
-                    graph.DrawLine(pen, 385.2307692f, Z1, 385.2307692f, pos);
-                    graph.DrawLine(pen, 485.9230769f, Z1, 485.9230769f, pos);
-                    graph.DrawLine(pen, 615.3846154f, Z1, 615.3846154f, pos);
+                    graph.DrawLine(pen, 176.6538462f, table_top, 176.6538462f, pos);
+                    graph.DrawLine(pen, 313.3076924f, table_top, 313.3076924f, pos);
+                    graph.DrawLine(pen, 385.2307692f, table_top, 385.2307692f, pos);
+                    graph.DrawLine(pen, 485.9230769f, table_top, 485.9230769f, pos);
+                    graph.DrawLine(pen, 615.3846154f, table_top, 615.3846154f, pos);
                     if (Page_end)
                     {
                         if (textBox_footer.ForeColor != System.Drawing.SystemColors.InactiveCaption)
@@ -1558,14 +1558,14 @@ namespace LorveLor
                             for (int i = 0; i < textBox_footer.Text.Length; i++)
                             {
 
-                                string bird = new string(b, i, 1);
-                                temp_s = temp_s + bird;
-                                float WWW = graph.MeasureString(temp_s, Content).Width;
+                                string letter = new string(b, i, 1);
+                                temp_s = temp_s + letter;
+                                float line_width = graph.MeasureString(temp_s, Content).Width;
                                 if (i == textBox_footer.Text.Length - 1)
                                 {
                                     graph.DrawString(temp_s, Content, brush, 40, pos);
                                 }
-                                if (WWW > 748f)
+                                if (line_width > 748f)
                                 {
                                     graph.DrawString(temp_s, Content, brush, 40, pos);
                                     pos = Content.GetHeight(graph) + pos;
@@ -1892,13 +1892,13 @@ namespace LorveLor
                 sr = new StreamReader(oFD.FileName);
                 if (sr.ReadLine() == DEVICE_NAME)
                 {
-                    Char[] Trash = new Char[1024 * 1024];
+                    Char[] file_data = new Char[1024 * 1024];
                     Int32 Counter = 0;
                     if (!sr.EndOfStream)
                     {
                         do
                         {
-                            sr.Read(Trash, Counter, 1);
+                            sr.Read(file_data, Counter, 1);
                             Counter++;
 
                         } while (!sr.EndOfStream);
@@ -1911,13 +1911,13 @@ namespace LorveLor
                         Int32 j;
                         for (; i < trace_to_add; i++)
                         {
-                            if ((Byte)Trash[i * 222] != 0x10 || (Byte)Trash[i * 222 + 1] != 0x3E) break;
+                            if ((Byte)file_data[i * 222] != 0x10 || (Byte)file_data[i * 222 + 1] != 0x3E) break;
                         }
                         if (i == trace_to_add)                                  //check record format//
                         {
                             for (j = 0; j < Counter; j++)
                             {
-                                TraceDataBuffer[Temporary_TraceDataBuffer_Pointer++] = (Byte)Trash[j];
+                                TraceDataBuffer[Temporary_TraceDataBuffer_Pointer++] = (Byte)file_data[j];
                             }
                             Permanent_TraceDataBuffer_Pointer = Temporary_TraceDataBuffer_Pointer;
                             TraceTotal += (UInt32)trace_to_add;
@@ -2015,14 +2015,14 @@ namespace LorveLor
                 for (int i = 0; i < textBox_footer.Text.Length; i++)
                 {
 
-                    string bird = new string(b, i, 1);
-                    temp_s = temp_s + bird;
-                    float WWW = graph.MeasureString(temp_s, Content).Width;
+                    string letter = new string(b, i, 1);
+                    temp_s = temp_s + letter;
+                    float line_width = graph.MeasureString(temp_s, Content).Width;
                     if (i == textBox_footer.Text.Length - 1)
                     {
                         graph.DrawString(temp_s, Content, brush, 40, pos);
                     }
-                    if (WWW > 748)
+                    if (line_width > 748)
                     {
                         graph.DrawString(temp_s, Content, brush, 40, pos);
                         pos = Content.GetHeight(graph) + pos;
@@ -2139,13 +2139,13 @@ namespace LorveLor
                 System.Drawing.Rectangle displayRectangle = new System.Drawing.Rectangle(0, 0, bitmapWidth, bitmapHeight);
                 pictureBox_traceFigure.DrawToBitmap(bitmapField, displayRectangle);
                 bitmapField.Save(trace_ms, System.Drawing.Imaging.ImageFormat.Bmp);
-                iTextSharp.text.Image logoo = iTextSharp.text.Image.GetInstance(trace_ms.GetBuffer());
-                logoo.Alignment = Element.ALIGN_CENTER;
-                logoo.ScalePercent(49400 / (float)bitmapWidth);
+                iTextSharp.text.Image trace_image = iTextSharp.text.Image.GetInstance(trace_ms.GetBuffer());
+                trace_image.Alignment = Element.ALIGN_CENTER;
+                trace_image.ScalePercent(49400 / (float)bitmapWidth);
 
 
                 pra.Add(phrase);
-                pra.Add(logoo);
+                pra.Add(trace_image);
                 if (textBox_footer.ForeColor != System.Drawing.SystemColors.InactiveCaption)
                 {
                     pra.Add(new Chunk("\n" + "\n" + textBox_footer.Text, SUBTitle2));
