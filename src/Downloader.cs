@@ -22,7 +22,7 @@ namespace LorveLor
         String DEVICE_NAME = "Lancaster Pro ST";
         Int32 selected_device = 4;//default device lanc pro ST
 
-        Int32 uart_status = 0;
+        Int32 uart_status = UART_STATUS_IDLE;
         const Int32 UART_STATUS_IDLE = 0;            //uart status signals//
         const Int32 UART_STATUS_LIVE_TRACE_CONFIG_SET = 2;
         const Int32 UART_STATUS_LIVE_TRACE_CONFIG_SET_FAILED = 3;
