@@ -516,7 +516,7 @@ namespace LorveLor
 
         #endregion
         #region Open SerialPort
-        private unsafe void SetTextCallback_lanpo(object sender, EventArgs e)
+        private void SetTextCallback_lanpo(object sender, EventArgs e)
         {
             if (RX_data.Length > 0 && RX_data[RX_data.Length - 1] == 0x1A)//IS END
             {
